@@ -30,7 +30,12 @@ namespace obsaNex.Properties
         {
             get
             {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("obsaNex.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
 
@@ -43,10 +48,11 @@ namespace obsaNex.Properties
         {
             get
             {
-                return null;
+                return resourceCulture;
             }
             set
             {
+                resourceCulture = value;
             }
         }
 
@@ -55,7 +61,8 @@ namespace obsaNex.Properties
         {
             get
             {
-                return null;
+                object obj = ResourceManager.GetObject("SeismicInfo", resourceCulture);
+                return ((byte[])(obj));
             }
         }
 
@@ -64,7 +71,8 @@ namespace obsaNex.Properties
         {
             get
             {
-                return null;
+                object obj = ResourceManager.GetObject("WindInfo", resourceCulture);
+                return ((byte[])(obj));
             }
         }
     }

@@ -16,7 +16,7 @@ namespace obsaNex.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return defaultInstance;
             }
         }
 
@@ -28,11 +28,12 @@ namespace obsaNex.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return ((bool)(this["IsValid"]));
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                this["IsValid"] = value;
             }
         }
     }
