@@ -12,6 +12,7 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 
 using Autodesk.AutoCAD.Runtime;
+using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
@@ -29,7 +30,7 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectIdCollection AddStyle(double DimScale)
         {
-            return null;
+            return AddStyle(DimScale, 1);
         }
 
         /// <summary>
@@ -39,7 +40,21 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectIdCollection AddStyle(double DimScale, double DwgScale)
         {
-            return null;
+            Database db = Application.DocumentManager.MdiActiveDocument.Database;
+            ObjectIdCollection ids = new ObjectIdCollection();
+            ids.Add(db.AddLineType("CENTER"));
+            ids.Add(db.AddLayer("AXIS"));
+            db.SetLayerColor("AXIS", 1);
+            db.SetLayerLinetype("AXIS", "CENTER");
+            ids.Add(db.AddLayer("DIM"));
+            db.SetLayerColor("DIM", 3);
+            ids.Add(db.AddLayer("TEXT"));
+            db.SetLayerColor("TEXT", 7);
+            ObjectId textStyleId = db.AddTextStyle("TEXT", "romans.shx", "gbcbig.shx");
+            textStyleId.SetTextStyleProp(2.5 * DimScale, 0.7, 0, false, false, false, AnnotativeStates.False, false);
+            ids.Add(textStyleId);
+            ids.Add(db.AddDimStyle("DIM", DimScale, DimArrowBlock.ArchitecturalTick, DwgScale));
+            return ids;
         }
 
         /// <summary>
@@ -49,13 +64,30 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddDimStyle(this Database db, string styleName, double scale, string ArrowStyle, double Factor)
         {
-            return default;
+            if (ArrowStyle != DimArrowBlock.ClosedFilled)
+            {
+                Application.SetSystemVariable("DIMBLK", ArrowStyle);
+            }
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                DimStyleTableRecord style = OpenOrAdd<DimStyleTableRecord>(tr, db.DimStyleTableId, styleName);
+                style.Dimscale = scale;
+                style.Dimlfac = Factor;
+                style.Dimblk = ArrowStyle == DimArrowBlock.ClosedFilled ? ObjectId.Null : ((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead))[ArrowStyle];
+                tr.Commit();
+                return style.ObjectId;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddLayer(this Database db, string layerName)
         {
-            return default;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                ObjectId id = OpenOrAdd<LayerTableRecord>(tr, db.LayerTableId, layerName).ObjectId;
+                tr.Commit();
+                return id;
+            }
         }
 
         /// <summary>
@@ -65,30 +97,68 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayerColor(this Database db, string layerName, short colorIndex)
         {
-            return true;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                LayerTable layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                if (!layers.Has(layerName))
+                {
+                    return false;
+                }
+                LayerTableRecord layer = (LayerTableRecord)tr.GetObject(layers[layerName], OpenMode.ForWrite);
+                layer.Color = Color.FromColorIndex(ColorMethod.ByAci, colorIndex);
+                tr.Commit();
+                return true;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayerLinetype(this Database db, string layerName, string linetype)
         {
-            return true;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                LayerTable layers = (LayerTable)tr.GetObject(db.LayerTableId, OpenMode.ForRead);
+                LinetypeTable linetypes = (LinetypeTable)tr.GetObject(db.LinetypeTableId, OpenMode.ForRead);
+                if (!layers.Has(layerName) || !linetypes.Has(linetype))
+                {
+                    return false;
+                }
+                LayerTableRecord layer = (LayerTableRecord)tr.GetObject(layers[layerName], OpenMode.ForWrite);
+                layer.LinetypeObjectId = linetypes[linetype];
+                tr.Commit();
+                return true;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LoadLinetype(this Database db, string lineName)
         {
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                LinetypeTable linetypes = (LinetypeTable)tr.GetObject(db.LinetypeTableId, OpenMode.ForRead);
+                if (!linetypes.Has(lineName))
+                {
+                    db.LoadLineTypeFile(lineName, "acad.lin");
+                }
+                tr.Commit();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddLineType(this Database db, string typeName)
         {
-            return default;
+            db.LoadLinetype(typeName);
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                ObjectId id = ((LinetypeTable)tr.GetObject(db.LinetypeTableId, OpenMode.ForRead))[typeName];
+                tr.Commit();
+                return id;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddTextStyle(this Database db, string styleName, string fontFilename)
         {
-            return default;
+            return db.AddTextStyle(styleName, fontFilename, "");
         }
 
         /// <summary>
@@ -97,7 +167,14 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddTextStyle(this Database db, string styleName, string fontFilename, string bigFontFilename)
         {
-            return default;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                TextStyleTableRecord style = OpenOrAdd<TextStyleTableRecord>(tr, db.TextStyleTableId, styleName);
+                style.FileName = fontFilename;
+                style.BigFontFileName = bigFontFilename;
+                tr.Commit();
+                return style.ObjectId;
+            }
         }
 
         /// <summary>
@@ -107,6 +184,35 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetTextStyleProp(this ObjectId styleId, double textSize, double xscale, double obliquingAngle, bool isVertical, bool upsideDown, bool backwards, AnnotativeStates annotative, bool paperOrientation)
         {
+            using (Transaction tr = styleId.Database.TransactionManager.StartTransaction())
+            {
+                TextStyleTableRecord style = (TextStyleTableRecord)tr.GetObject(styleId, OpenMode.ForWrite);
+                style.TextSize = textSize;
+                style.XScale = xscale;
+                style.ObliquingAngle = obliquingAngle;
+                style.IsVertical = isVertical;
+                // AutoCAD's text generation flags: 2 writes backwards, 4 upside down.
+                style.FlagBits = (byte)((backwards ? 2 : 0) | (upsideDown ? 4 : 0));
+                style.Annotative = annotative;
+                style.SetPaperOrientation(paperOrientation);
+                tr.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Opens the record named so in the table for write, adding it first when the table lacks it.
+        /// </summary>
+        private static T OpenOrAdd<T>(Transaction tr, ObjectId tableId, string name) where T : SymbolTableRecord, new()
+        {
+            SymbolTable table = (SymbolTable)tr.GetObject(tableId, OpenMode.ForWrite);
+            if (table.Has(name))
+            {
+                return (T)tr.GetObject(table[name], OpenMode.ForWrite);
+            }
+            T record = new T { Name = name };
+            table.Add(record);
+            tr.AddNewlyCreatedDBObject(record, true);
+            return record;
         }
 
         /// <summary>
