@@ -28,6 +28,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.GraphicsInterface;
 using PropertyChanged;
 using Exception = Autodesk.AutoCAD.Runtime.Exception;
+using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace obsaNex
 {
@@ -69,6 +70,19 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ToModelSpace(List<Entity> entities)
         {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (doc.LockDocument())
+            using (Transaction tr = doc.Database.TransactionManager.StartTransaction())
+            {
+                BlockTable blocks = (BlockTable)tr.GetObject(doc.Database.BlockTableId, OpenMode.ForRead);
+                BlockTableRecord modelSpace = (BlockTableRecord)tr.GetObject(blocks[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                foreach (Entity entity in entities)
+                {
+                    modelSpace.AppendEntity(entity);
+                    tr.AddNewlyCreatedDBObject(entity, true);
+                }
+                tr.Commit();
+            }
         }
 
         /// <summary>
@@ -82,6 +96,7 @@ namespace obsaNex
         [DebuggerNonUserCode]
         protected void OnPropertyChanged(PropertyChangedEventArgs eventArgs)
         {
+            PropertyChanged?.Invoke(this, eventArgs);
         }
     }
 }
