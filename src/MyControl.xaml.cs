@@ -17,18 +17,33 @@ namespace obsaNex
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
+            base.OnMouseLeftButtonDown(e);
+            DragMove();
         }
 
         public About()
         {
+            InitializeComponent();
+            HardwareSerialNumber_tb.Text = License.GetHardwareSerial();
         }
 
         private void Label_MouseDown(object a, RoutedEventArgs b)
         {
+            Clipboard.SetText(HardwareSerialNumber_tb.Text);
         }
 
         private void RegisterButton_Click(object a, RoutedEventArgs b)
         {
+            if (License.Validate(License.GetHardwareSerial(), LicenseCodeFromUser_tb.Text))
+            {
+                Properties.Settings.Default.IsValid = true;
+                Properties.Settings.Default.Save();
+                Close();
+            }
+            else
+            {
+                MessageBox.Show("The licence code is not valid.");
+            }
         }
     }
 }

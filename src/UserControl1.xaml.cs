@@ -4,8 +4,10 @@
  */
 namespace obsaNex
 {
+    using System.IO;
     using System.Windows;
     using System.Windows.Input;
+    using System.Windows.Media.Imaging;
     using eBridge;
 
     /// <summary>
@@ -15,20 +17,42 @@ namespace obsaNex
     {
         private bool IsLoseFocus = false;
 
+        private static readonly string[] DiagramNames = { "SeismicInfo", "WindInfo" };
+
+        private int diagramIndex;
+
         public Diagrams()
         {
+            InitializeComponent();
+            ShowDiagram(0);
         }
 
         private void btnExit_Click(object a, RoutedEventArgs b)
         {
+            Close();
         }
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
+            base.OnMouseLeftButtonDown(e);
+            DragMove();
         }
 
         private void btnNxt_Click(object a, RoutedEventArgs b)
         {
+            ShowDiagram((diagramIndex + 1) % DiagramNames.Length);
+        }
+
+        private void ShowDiagram(int index)
+        {
+            diagramIndex = index;
+            DTitle.Text = DiagramNames[index];
+            BitmapImage image = new BitmapImage();
+            image.BeginInit();
+            image.StreamSource = new MemoryStream((byte[])Properties.Resources.ResourceManager.GetObject(DiagramNames[index], Properties.Resources.Culture));
+            image.CacheOption = BitmapCacheOption.OnLoad;
+            image.EndInit();
+            Img.Source = image;
         }
     }
 }
