@@ -64,16 +64,18 @@ namespace obsaNex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ObjectId AddDimStyle(this Database db, string styleName, double scale, string ArrowStyle, double Factor)
         {
-            if (ArrowStyle != DimArrowBlock.ClosedFilled)
-            {
-                Application.SetSystemVariable("DIMBLK", ArrowStyle);
-            }
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
                 DimStyleTableRecord style = OpenOrAdd<DimStyleTableRecord>(tr, db.DimStyleTableId, styleName);
                 style.Dimscale = scale;
                 style.Dimlfac = Factor;
-                style.Dimblk = ArrowStyle == DimArrowBlock.ClosedFilled ? ObjectId.Null : ((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead))[ArrowStyle];
+                // ClosedFilled is AutoCAD's default arrow, which no block stands for.
+                style.Dimblk = ObjectId.Null;
+                if (ArrowStyle != DimArrowBlock.ClosedFilled)
+                {
+                    Application.SetSystemVariable("DIMBLK", ArrowStyle);
+                    style.Dimblk = ((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead))[ArrowStyle];
+                }
                 tr.Commit();
                 return style.ObjectId;
             }
