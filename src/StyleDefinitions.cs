@@ -219,7 +219,7 @@ namespace obsaNex
 
         /// <summary>
         /// Field names do not always match the block name they hold: Box holds "_BoxBlank" and
-        /// BoxFilled holds "_Box", so choose a field by its string.
+        /// RightAngle holds "_Open90", so choose a field by its string.
         /// </summary>
         public struct DimArrowBlock
         {
@@ -258,18 +258,18 @@ namespace obsaNex
                 Origin = "_Origin";
                 Origin2 = "_Origin2";
                 Open = "_Open";
-                RightAngle = "_RightAngle";
+                RightAngle = "_Open90";
                 Angle30 = "_Open30";
-                Closed = "_Closedblank";
-                DotSmallBlank = "_DotSmallBlank";
+                Closed = "_Closed";
+                DotSmallBlank = "_Small";
                 None = "_None";
                 Oblique = "_Oblique";
-                BoxFilled = "_Box";
+                BoxFilled = "_BoxFilled";
                 Box = "_BoxBlank";
                 ClosedBlank = "_ClosedBlank";
-                TriangleFilled = "_Open90";
-                Triangle = "_OpenBlank";
-                Integral = "_Closed";
+                TriangleFilled = "_DatumFilled";
+                Triangle = "_DatumBlank";
+                Integral = "_Integral";
                 ArchitecturalTick = "_ArchTick";
             }
         }

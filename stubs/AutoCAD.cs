@@ -2,10 +2,13 @@
  * Stand-in for AutoCAD's .NET API, which only the AutoCAD host program supplies: a plain in-memory
  * drawing with just the members that obsaNex, its example and its tests call. It is not AutoCAD.
  * A Database holds its symbol tables in memory, transactions hand out the stored objects, and
- * where AutoCAD refuses (a duplicate record name, a line type loaded twice) it throws.
+ * where AutoCAD refuses (a duplicate record name, a line type loaded twice, an unknown arrowhead) it
+ * throws.
  */
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Autodesk.AutoCAD.Runtime
 {
@@ -215,12 +218,22 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
 
-        /// <summary>As in AutoCAD, naming an arrowhead in DIMBLK loads its block into the active drawing.</summary>
+        private static readonly string[] BuiltInArrows = { "_Dot", "_DotSmall", "_DotBlank", "_Origin", "_Origin2", "_Open", "_Open90",
+            "_Open30", "_Closed", "_Small", "_None", "_Oblique", "_BoxFilled", "_BoxBlank", "_ClosedBlank", "_DatumFilled", "_DatumBlank",
+            "_Integral", "_ArchTick" };
+
+        /// <summary>
+        /// As in AutoCAD, naming a built-in arrowhead in DIMBLK loads its block into the active drawing;
+        /// any other name must be a block the drawing already has.
+        /// </summary>
         public static void SetSystemVariable(string name, object value)
         {
             BlockTable blocks = (BlockTable)Database.Table(DocumentManager.MdiActiveDocument.Database.BlockTableId);
-            if (name.ToUpperInvariant() == "DIMBLK" && value is string arrow && arrow != "" && !blocks.Has(arrow))
-                blocks.Add(new BlockTableRecord { Name = arrow });
+            if (name.ToUpperInvariant() != "DIMBLK" || value is not string arrow || arrow == "" || blocks.Has(arrow))
+                return;
+            if (!BuiltInArrows.Contains(arrow, StringComparer.OrdinalIgnoreCase))
+                throw new Runtime.Exception("eInvalidInput: no arrowhead block " + arrow);
+            blocks.Add(new BlockTableRecord { Name = arrow });
         }
     }
 

@@ -40,6 +40,12 @@ public class StyleDefinitionsTests
         Assert.False(dot.Dimblk.IsNull);
         db.AddDimStyle("ARROWS", 1, StyleDefinitions.DimArrowBlock.ClosedFilled, 1);
         Assert.True(dot.Dimblk.IsNull);
+
+        // Each field names its own arrowhead, and the drawing accepts each as DIMBLK.
+        string[] arrows = typeof(StyleDefinitions.DimArrowBlock).GetFields().Select(f => (string)f.GetValue(null)!).ToArray();
+        foreach (string arrow in arrows)
+            db.AddDimStyle("ARROWS", 1, arrow, 1);
+        Assert.Equal(arrows.Length, arrows.Distinct(System.StringComparer.OrdinalIgnoreCase).Count());
     }
 
     [Fact]
