@@ -27,12 +27,12 @@ namespace obsaNex
             HardwareSerialNumber_tb.Text = License.GetHardwareSerial();
         }
 
-        private void Label_MouseDown(object a, RoutedEventArgs b)
+        private void Label_MouseDown(object sender, RoutedEventArgs e)
         {
             Clipboard.SetText(HardwareSerialNumber_tb.Text);
         }
 
-        private void RegisterButton_Click(object a, RoutedEventArgs b)
+        private void RegisterButton_Click(object sender, RoutedEventArgs e)
         {
             if (License.Validate(License.GetHardwareSerial(), LicenseCodeFromUser_tb.Text))
             {

@@ -27,7 +27,7 @@ namespace obsaNex
             ShowDiagram(0);
         }
 
-        private void btnExit_Click(object a, RoutedEventArgs b)
+        private void btnExit_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }
@@ -38,7 +38,7 @@ namespace obsaNex
             DragMove();
         }
 
-        private void btnNxt_Click(object a, RoutedEventArgs b)
+        private void btnNxt_Click(object sender, RoutedEventArgs e)
         {
             ShowDiagram((diagramIndex + 1) % DiagramNames.Length);
         }
